@@ -84,13 +84,15 @@ namespace Mivemex
         {
             EventLog.WriteEntry("Google It!", String.Format("Mivemex.App.App_DispatcherUnhandledException:{0}{1}", Environment.NewLine, e.Exception.ToString()), EventLogEntryType.Error);
             
+            // Shut down only explicitly: when the dialog is the last window, its closing would
+            // otherwise shut down with exit code 0 before the code below is chosen
+            ShutdownMode = ShutdownMode.OnExplicitShutdown;
+
             // Display user friendly message
             var errorWindow = new ErrorWindow();
             errorWindow.ShowDialog();
 
             // Shut down
-            ShutdownMode = ShutdownMode.OnExplicitShutdown;
-
             if (errorWindow.RestartApp)
                 Shutdown((int)ApplicationExitCodes.Restart);
             else
