@@ -9,7 +9,7 @@ namespace Mivemex
     public partial class WidgetWindow : Window
     {
         string _textToSearch;
-        bool _hisFadingOut;
+        bool _isFadingOut;
         DispatcherTimer _timer;
 
         public string TextToSearch
@@ -131,7 +131,7 @@ namespace Mivemex
         {
             // The countdown is not restarted during a fade-out, since that fade will already close
             // the window.
-            if (!_hisFadingOut && this.Opacity>0)
+            if (!_isFadingOut && this.Opacity>0)
                 _timer.Start();
         }
 
@@ -161,7 +161,7 @@ namespace Mivemex
         {
             // Cleared in the completed handler; until then the mouse-leave handler will not
             // restart the timer.
-            _hisFadingOut = true;
+            _isFadingOut = true;
 
             Storyboard sb = new Storyboard();
             sb.Completed += fadeOut_Storyboard_Completed;
@@ -188,7 +188,7 @@ namespace Mivemex
         /// </summary>
         void fadeOut_Storyboard_Completed(object sender, EventArgs e)
         {
-            _hisFadingOut = false;
+            _isFadingOut = false;
 
             Close();
         }
