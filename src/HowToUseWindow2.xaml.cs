@@ -24,7 +24,7 @@ namespace Mivemex
             // instead of doing nothing.
             if (_player.NaturalDuration.HasTimeSpan)
                 if (TimeSpan.Compare(_player.NaturalDuration.TimeSpan, _player.Position) == 0)
-                    _player.Position = new TimeSpan(0);
+                    _player.Position = TimeSpan.Zero;
 
             _player.Play();
         }
